@@ -80,8 +80,8 @@ namespace GoogleTranslationApiServices
         }
 
         /// <summary>
-        /// Reads key and referrer from configuration. Any failure is swallowed, so the template may
-        /// stay null and Translate will then throw.
+        /// Reads key and referrer from configuration. A section that is present but can't be read
+        /// throws ConfigurationErrorsException here.
         /// </summary>
         public GoogleTranslatorService()
         {
@@ -107,8 +107,9 @@ namespace GoogleTranslationApiServices
             }
             catch
             {
-                // in case that exception has caught from section getter
-                // or ip setter, do nothing and keep going
+                // a section that can't be read is an error in the caller's config file: pass it on
+                // rather than leave the service without a request template
+                throw;
             }
         }
 
@@ -168,10 +169,9 @@ namespace GoogleTranslationApiServices
                 // The referrer goes in the HTTP Referer header; it is not part of the query
                 // string.
                 request.Referer = _referrer;
-                // The response is not disposed here; only its stream is closed by the reader
-                // below.
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 string responseBody;
+                using (response)
                 using (var sr = new System.IO.StreamReader(response.GetResponseStream()))
                 {
                     responseBody = sr.ReadToEnd();
@@ -188,6 +188,8 @@ namespace GoogleTranslationApiServices
             }
             catch (Exception ex)
             {
+                // an HTTP error status comes as a WebException that holds the service's response
+                (ex as WebException)?.Response?.Close();
                 LOG.Error(string.Format("Unable to translate from [{0}] to [{1}]",
                     fromLanguage, toLanguage), ex);
 

@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.Globalization;
+using System.IO;
 using log4net.Appender;
 using log4net.Config;
 using Xunit;
@@ -34,6 +36,28 @@ namespace GoogleTranslationApiServices.Tests
         {
             Assert.Equal("[fr] Hello world", _fixture.ConfiguredService.Translate("Hello world", "en", "fr"));
             Assert.Null(new GoogleTranslatorService("http://localhost").Translate("Hello world", "en", "fr"));
+        }
+
+        [Fact]
+        public void UnreadableConfigSectionThrows()
+        {
+            string config = Path.GetTempFileName();
+            File.WriteAllText(config, File.ReadAllText(typeof(TranslateTests).Assembly.Location + ".config")
+                .Replace("applicationKey=", "applicationkey="));
+            AppDomain domain = AppDomain.CreateDomain("config", null, new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = config
+            });
+            try
+            {
+                Assert.Throws<ConfigurationErrorsException>(() => domain.DoCallBack(() => new GoogleTranslatorService()));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(config);
+            }
         }
 
         [Fact]
