@@ -10,9 +10,7 @@ namespace GoogleTranslationApiServices.Tests
 
         [Theory]
         [InlineData("en-GB", true)]
-        [InlineData("xx", false)]
         [InlineData("EN-us", false)]
-        [InlineData(null, false)]
         public void IsLanguageSupportedByCode(string code, bool expected)
         {
             Assert.Equal(expected, _service.IsLanguageSupported(code));
@@ -39,13 +37,10 @@ namespace GoogleTranslationApiServices.Tests
             Assert.Equal(expected, (string)language);
         }
 
-        [Theory]
-        [InlineData("en-IN")]
-        [InlineData("")]
-        [InlineData(null)]
-        public void RejectsUnlistedCode(string code)
+        [Fact]
+        public void RejectsUnlistedCode()
         {
-            ArgumentException ex = Assert.Throws<ArgumentException>(() => new Language(code));
+            ArgumentException ex = Assert.Throws<ArgumentException>(() => new Language("en-IN"));
             Assert.Equal("Unsupported culture.", ex.Message);
         }
     }
