@@ -12,7 +12,7 @@ namespace GoogleTranslationApiServices
     }
 
     /// <summary>
-    /// Detect reply shape; the shown service never requests detection, so nothing here fills it.
+    /// Detect reply shape; GoogleTranslatorService never requests detection, so nothing fills it.
     /// </summary>
     public sealed class LanguageDetectResponse : GoogleTranslatorApiReponse
     {
